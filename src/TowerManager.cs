@@ -217,7 +217,7 @@ public class TowerManager : MonoBehaviour {
 		{
 			AudioController.Play("HeroBuild");
 			GamePlayManager.golds -= towers[9].GetComponent<Tower>().firstPrice;
-			Instantiate(towers[9],new Vector3(posBuy.transform.position.x,posBuy.transform.position.y-22,towers[8].transform.position.z+ (posBuy.transform.position.y-22)/250),towers[8].transform.rotation);
+			Instantiate(towers[9],new Vector3(posBuy.transform.position.x,posBuy.transform.position.y-22,towers[9].transform.position.z+ (posBuy.transform.position.y-22)/250),towers[9].transform.rotation);
 			
 		}
 	}

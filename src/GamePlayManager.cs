@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GamePlayManager : MonoBehaviour {
+	// Gold of the battle in progress.
+	public static int golds;
+}
