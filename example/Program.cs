@@ -11,6 +11,7 @@ public static class Program {
 			EngineLoop.Step();
 			Console.WriteLine("bar clip: " + loading._bar.ClipRect);
 		}
+		Console.WriteLine("Facebook initialised: " + Facebook.FB.IsInitialized);
 		EngineLoop.UnloadScene();
 
 		Console.WriteLine("== Menu");

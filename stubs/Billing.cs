@@ -26,7 +26,6 @@ public class GooglePurchaseTemplate {
 }
 
 public class GoogleProductTemplate {
-	public string SKU;
 	public string price;
 }
 
@@ -82,7 +81,7 @@ public class AndroidInAppPurchaseManager {
 	public void retrieveProducDetails() {
 		foreach (string SKU in products)
 			if (catalogue.ContainsKey(SKU))
-				inventory.products[SKU] = new GoogleProductTemplate { SKU = SKU, price = catalogue[SKU] };
+				inventory.products[SKU] = new GoogleProductTemplate { price = catalogue[SKU] };
 		dispatch("on_retrieve_produc_finished", true, null);
 	}
 

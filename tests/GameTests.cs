@@ -79,11 +79,11 @@ public class GameTests {
 	public void ShopShowsTheStoreCataloguePrices() {
 		ShopController shop = Screens.Upgrade().shop;
 		EngineLoop.Step();
-		Dictionary<string, string> prices = Screens.StoreCatalogue;
-		Assert.Equal(prices[ShopController._10000Diamon], shop.txt10000Diamons.text);
-		Assert.Equal(prices[ShopController._350000Diamon], shop.txt350000Diamons.text);
-		Assert.Equal(prices[ShopController._5stones], shop.txt5Stones.text);
-		Assert.Equal(prices[ShopController._150stones], shop.txt150Stones.text);
+		string[] skus = { ShopController._10000Diamon, ShopController._25000Diamon, ShopController._60000Diamon, ShopController._150000Diamon, ShopController._350000Diamon,
+			ShopController._5stones, ShopController._12stones, ShopController._25stones, ShopController._60stones, ShopController._150stones };
+		Assert.Equal(Array.ConvertAll(skus, sku => Screens.StoreCatalogue[sku]), new[] {
+			shop.txt10000Diamons.text, shop.txt25000Diamons.text, shop.txt60000Diamons.text, shop.txt150000Diamons.text, shop.txt350000Diamons.text,
+			shop.txt5Stones.text, shop.txt12Stones.text, shop.txt25Stones.text, shop.txt60Stones.text, shop.txt150Stones.text });
 	}
 
 	[Fact]
