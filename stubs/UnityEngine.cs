@@ -135,7 +135,6 @@ namespace UnityEngine
 		internal virtual void Attach(GameObject owner)
 		{
 			gameObject = owner;
-			name = owner.name;
 		}
 		internal virtual void Wake() { }
 		internal virtual void Sleep() { }
