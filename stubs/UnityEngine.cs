@@ -268,10 +268,10 @@ namespace UnityEngine
 		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
+	// Rotations are only handed on, never computed with.
 	public struct Quaternion
 	{
-		public float x, y, z, w;
-		public static readonly Quaternion identity = new Quaternion { w = 1f };
+		public static readonly Quaternion identity = new Quaternion();
 	}
 
 	public struct Rect
