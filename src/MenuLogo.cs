@@ -3,12 +3,11 @@ using UnityEngine;
 public class MenuLogo : MonoBehaviour {
 	
 	void Start () {
-		// Subscribed in Start but removed in OnDisable, so after being enabled again the handler
-		// is not subscribed.
+		// Subscribed once in Start and removed in OnDestroy, so it stays through a disable and enable.
 		GetComponent<SkeletonAnimation>().state.Complete += CompleteSkill;
 	}
 
-	void OnDisable()
+	void OnDestroy()
 	{
 		GetComponent<SkeletonAnimation>().state.Complete -= CompleteSkill;
 	}

@@ -157,7 +157,7 @@ public class TowerManager : MonoBehaviour {
 		{
 			AudioController.Play("HeroBuild");
 			GamePlayManager.golds -= towers[3].GetComponent<Tower>().firstPrice;
-			Instantiate(towers[3],new Vector3(posBuy.transform.position.x,posBuy.transform.position.y-13,towers[3].transform.position.z+ (posBuy.transform.position.y-30)/250),towers[3].transform.rotation);
+			Instantiate(towers[3],new Vector3(posBuy.transform.position.x,posBuy.transform.position.y-13,towers[3].transform.position.z+ (posBuy.transform.position.y-13)/250),towers[3].transform.rotation);
 		}
 	}
 	public void BuyTower5()
@@ -167,7 +167,7 @@ public class TowerManager : MonoBehaviour {
 		{
 			AudioController.Play("HeroBuild");
 			GamePlayManager.golds -= towers[4].GetComponent<Tower>().firstPrice;
-			Instantiate(towers[4],new Vector3(posBuy.transform.position.x,posBuy.transform.position.y-30,towers[4].transform.position.z+ (posBuy.transform.position.y-20)/250),towers[4].transform.rotation);
+			Instantiate(towers[4],new Vector3(posBuy.transform.position.x,posBuy.transform.position.y-30,towers[4].transform.position.z+ (posBuy.transform.position.y-30)/250),towers[4].transform.rotation);
 		}
 	}
 	public void BuyTower6()
