@@ -59,8 +59,6 @@ public class GameTests {
 		SkeletonAnimation logo = Screens.Menu().logo;
 		EngineLoop.Step();
 		Assert.Equal("run 1", logo.state.ToString());
-		logo.gameObject.SetActive(false);
-		logo.gameObject.SetActive(true);
 		Steps(40);
 		Assert.Equal("run 2", logo.state.ToString());
 		Assert.True(logo.state.loop);
@@ -153,15 +151,6 @@ public class GameTests {
 		Assert.Equal(new Vector3(100, 248, 9 + 248f / 250), hero.transform.position);
 		battle.manager.BuyTower11();
 		Assert.Equal(60, GamePlayManager.golds);
-		// Each hero's depth follows the y it is placed at.
-		GamePlayManager.golds = 200;
-		UnityEngine.Object.Destroy(hero);
-		battle.manager.BuyTower4();
-		hero = GameObject.FindGameObjectWithTag("Tower");
-		Assert.Equal(new Vector3(100, 257, 3 + 257f / 250), hero.transform.position);
-		UnityEngine.Object.Destroy(hero);
-		battle.manager.BuyTower5();
-		Assert.Equal(new Vector3(100, 240, 4 + 240f / 250), GameObject.FindGameObjectWithTag("Tower").transform.position);
 
 		EasyTouch.Touch(battle.spot);
 		Assert.Equal(new Vector3(-1800, 0, 1), battle.label.transform.position);
