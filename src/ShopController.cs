@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnionAssets.FLE;
-using CodeStage.AntiCheat.ObscuredTypes;
 
 public class ShopController : MonoBehaviour {
 	public const string ANDROID_TEST_PURCHASED = "android.test.purchased";
@@ -293,43 +292,43 @@ public class ShopController : MonoBehaviour {
 		SaveLocalGame.isPur = true;
 		switch (productIdentifier) {
 		case _10000Diamon:
-			SaveLocalGame._goldGame = (ObscuredInt)((int)SaveLocalGame._goldGame + 10000);
+			SaveLocalGame._goldGame += 10000;
 			break;
 			
 		case _25000Diamon:
-			SaveLocalGame._goldGame = (ObscuredInt)((int)SaveLocalGame._goldGame + 25000);
+			SaveLocalGame._goldGame += 25000;
 			break;
 			
 		case _60000Diamon:
-			SaveLocalGame._goldGame = (ObscuredInt)((int)SaveLocalGame._goldGame + 60000);
+			SaveLocalGame._goldGame += 60000;
 			break;
 			
 		case _150000Diamon:
-			SaveLocalGame._goldGame = (ObscuredInt)((int)SaveLocalGame._goldGame + 150000);
+			SaveLocalGame._goldGame += 150000;
 			break;
 			
 		case _350000Diamon:
-			SaveLocalGame._goldGame = (ObscuredInt)((int)SaveLocalGame._goldGame + 350000);
+			SaveLocalGame._goldGame += 350000;
 			break;
 			
 		case _5stones:
-			SaveLocalGame._gemGame = (ObscuredInt)((int)SaveLocalGame._gemGame + 5);
+			SaveLocalGame._gemGame += 5;
 			break;
 			
 		case _12stones:
-			SaveLocalGame._gemGame = (ObscuredInt)((int)SaveLocalGame._gemGame + 12);
+			SaveLocalGame._gemGame += 12;
 			break;
 			
 		case _25stones:
-			SaveLocalGame._gemGame = (ObscuredInt)((int)SaveLocalGame._gemGame + 25);
+			SaveLocalGame._gemGame += 25;
 			break;
 			
 		case _60stones:
-			SaveLocalGame._gemGame = (ObscuredInt)((int)SaveLocalGame._gemGame + 60);
+			SaveLocalGame._gemGame += 60;
 			break;
 			
 		case _150stones:
-			SaveLocalGame._gemGame = (ObscuredInt)((int)SaveLocalGame._gemGame + 150);
+			SaveLocalGame._gemGame += 150;
 			break;
 			
 		case buy_lina:

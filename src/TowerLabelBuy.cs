@@ -12,7 +12,7 @@ public class TowerLabelBuy : MonoBehaviour {
 		// Maps hero slot i to a prefab index: i-1 below slot 10, i-2 from 10 on, so slots 0 and 10
 		// are not expected to be selected. Example: slots 3 and 11 give prefabs 2 and 9.
 		for (int i = 0; i < SelectMapController.arrSelectHeroes.Length; i++) {
-			if((int)SelectMapController.arrSelectHeroes[i] != 0 ) {
+			if(SelectMapController.arrSelectHeroes[i] != 0 ) {
 				if(i < 10 ) {
 					listArrSelect.Add(i-1);
 				} else {

@@ -17,7 +17,7 @@ public class TowerManager : MonoBehaviour {
 		countHeroes = 0;
 		// Counts selected heroes; the buy label uses this count to pick which layout to show.
 		for (int i = 0; i < SelectMapController.arrSelectHeroes.Length; i++) {
-			if((int)SelectMapController.arrSelectHeroes[i] != 0 ) {
+			if(SelectMapController.arrSelectHeroes[i] != 0 ) {
 				countHeroes++;
 			}
 		}

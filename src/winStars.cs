@@ -22,12 +22,12 @@ public class WinStars : MonoBehaviour {
 	{
 		if (SelectMapController.isBoss != true && SelectMapController.isEndless != true) {
 			if (SelectMapController.isHard == true) {
-				if(index < SelectMapController.arrStarHard[(int)SelectMapController.levelSelected-1] && index != 3) {
+				if(index < SelectMapController.arrStarHard[SelectMapController.levelSelected-1] && index != 3) {
 					AudioController.Play("Star");
 					nextStar.GetComponent<Animator>().enabled = true;
 				}
 			} else {
-				if(index < SelectMapController.arrStarEasy[(int)SelectMapController.levelSelected-1] && index != 3) {
+				if(index < SelectMapController.arrStarEasy[SelectMapController.levelSelected-1] && index != 3) {
 					AudioController.Play("Star");
 					nextStar.GetComponent<Animator>().enabled = true;
 				}
