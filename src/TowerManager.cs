@@ -88,12 +88,12 @@ public class TowerManager : MonoBehaviour {
 					updatePanel.GetComponent<tk2dSprite>().scale = new Vector3(towerPick.GetComponent<Tower>().atkRange/150,towerPick.GetComponent<Tower>().atkRange/150,towerPick.GetComponent<Tower>().atkRange/150);
 					if(towerPick.GetComponent<Tower>().type != 10)
 					{
-						// Single.Parse throws if the price text from CSVReader is not a number.
-						updatePanel.GetComponent<UpgradePanel>().priceUpgrade = System.Single.Parse(CSVReader.getPriceHero(towerPick.GetComponent<Tower>().arrHeroes[towerPick.GetComponent<Tower>().type][towerPick.GetComponent<Tower>().currentSkin+1]));
+						// float.Parse throws if the price text from CSVReader is not a number.
+						updatePanel.GetComponent<UpgradePanel>().priceUpgrade = float.Parse(CSVReader.getPriceHero(towerPick.GetComponent<Tower>().arrHeroes[towerPick.GetComponent<Tower>().type][towerPick.GetComponent<Tower>().currentSkin+1]));
 						updatePanel.GetComponent<UpgradePanel>().priceSell = towerPick.GetComponent<Tower>().sellPrice;
 						updatePanel.GetComponent<UpgradePanel>().isMax = false;
 					} else {
-						updatePanel.GetComponent<UpgradePanel>().priceUpgrade = System.Single.Parse(CSVReader.getPriceHero(towerPick.GetComponent<Tower>().arrHeroes[8][0]));
+						updatePanel.GetComponent<UpgradePanel>().priceUpgrade = float.Parse(CSVReader.getPriceHero(towerPick.GetComponent<Tower>().arrHeroes[8][0]));
 						updatePanel.GetComponent<UpgradePanel>().priceSell = towerPick.GetComponent<Tower>().sellPrice;
 						updatePanel.GetComponent<UpgradePanel>().isMax = false;
 					}
