@@ -27,11 +27,11 @@ public class TouchHeroesUpgrade : MonoBehaviour {
 	}
 	public void ChangeSkin() {
 		AudioController.Play("ButtonTouchOn");
-		int tempNum1 = Random.Range(0, arrNameAnim[index].Length);
+		int animIndex = Random.Range(0, arrNameAnim[index].Length);
 		for (int i = 0; i < arrNameAnim[index].Length; i++) {
 
 			GetComponent<SkeletonAnimation>().skeleton.SetToSetupPose();
-			GetComponent<SkeletonAnimation>().state.SetAnimation(0, arrNameAnim[index][tempNum1], true);
+			GetComponent<SkeletonAnimation>().state.SetAnimation(0, arrNameAnim[index][animIndex], true);
 		}
 	}
 	void OnMouseDown() {
