@@ -27,18 +27,18 @@ public class TowerManager : MonoBehaviour {
 	#region EVENT FUNCTION
 
 	void OnEnable(){
-		EasyTouch.On_SimpleTap += OnTouchStart;
+		EasyTouch.On_SimpleTap += OnSimpleTap;
 	}
 	
 	void OnDisable(){
-		EasyTouch.On_SimpleTap -= OnTouchStart;
+		EasyTouch.On_SimpleTap -= OnSimpleTap;
 	}
 
 	/// <summary>
 	/// Order matters: targeting is checked before the buy and upgrade handling, and a tap while the
 	/// buy label is open only closes it.
 	/// </summary>
-	void OnTouchStart(Gesture gesture){
+	void OnSimpleTap(Gesture gesture){
 
 		if((gesture.pickedObject!=null)&&(gesture.pickedObject.CompareTag("Props"))
 		   &&(!updatePanel.GetComponent<UpgradePanel>().isShow)&&!isBuy) {
