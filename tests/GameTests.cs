@@ -1,5 +1,5 @@
-// One test a job of the game, through the screens as the example builds them, then the rules and
-// error paths that the jobs rest on. The game keeps static state, so the tests run one at a time.
+// A test for each thing the game does, through the screens as the example builds them, with the
+// rules and error paths it rests on. The game keeps static state, so the tests run one at a time.
 using System;
 using System.Collections.Generic;
 using System.IO;
